@@ -14,12 +14,12 @@ public class CrkaStisniLadja : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        ((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).guiTexture).texture = this.tekstura;
+        ((UnityEngine.GUITexture)((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).guiTexture).texture = this.tekstura;
     }
 
     public virtual System.Collections.IEnumerator OnMouseUp()
     {
-        ((UnityEngine.Component)((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).guiTexture).texture = this.teksturaUP;
+        ((UnityEngine.GUITexture)((UnityEngine.Component)((UnityEngine.Component)this).transform.parent).guiTexture).texture = this.teksturaUP;
         string StCr = (string)null;
         StCr = ((UnityEngine.Component)this).guiText.text;
         // The button's own label is the letter sent to the round.

@@ -140,15 +140,6 @@ public partial class GUIIgra : MonoBehaviour
 		ZaporednaIgra = 0;
 		score = PreviewLabs.PlayerPrefs.GetInt("Score");
 		orientacija = Input.deviceOrientation;
-		// Rewinding ObesiToon to 0 shows the empty gallows; Napaka later jumps to fixed times in
-		// the same clip.
-		GameObject.Find("Vislice").animation["ObesiToon"].time = 0f;
-		GameObject.Find("Vislice").animation["ObesiToon"].speed = 1f;
-		GameObject.Find("Vislice").animation.Play();
-		GameObject.Find("Precka1").renderer.enabled = false;
-		GameObject.Find("PreckaSpodnja").renderer.enabled = false;
-		GameObject.Find("Sod").renderer.enabled = false;
-		GameObject.Find("Spaga").renderer.enabled = false;
 		Spr = (Spremenljivke)GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke));
 		// Values 1 to 4 pick a category list; 5 and anything else fall back to the full list.
 		switch (Spr.Zahtevnost)
@@ -370,7 +361,6 @@ public partial class GUIIgra : MonoBehaviour
 			{
 				Spr.PosljiScore(score);
 			}
-			Spr.PreveriAchivement(score, Spr.Zahtevnost);
 			// Counts rounds from 0 to 4, wrapping back to 0 on reaching 5.
 			StIgerOglas = ++StIgerOglas;
 			if (StIgerOglas >= 5)

@@ -138,20 +138,6 @@ public partial class GUIIgraCarovnica : MonoBehaviour
 		ZaporednaIgra = 0;
 		score = PreviewLabs.PlayerPrefs.GetInt("Score");
 		orientacija = Input.deviceOrientation;
-		// Rewinding CarovnicaAnim to 0 shows the start pose; Napaka later jumps to fixed times in
-		// the same clip.
-		GameObject.Find("Carovnica").animation["CarovnicaAnim"].time = 0f;
-		GameObject.Find("Carovnica").animation["CarovnicaAnim"].speed = 1f;
-		GameObject.Find("Carovnica").animation.Play();
-		GameObject.Find("Drva").renderer.enabled = false;
-		GameObject.Find("Podzig").renderer.enabled = false;
-		GameObject.Find("Precka1").renderer.enabled = false;
-		GameObject.Find("PreckaSpodnja").renderer.enabled = false;
-		// The fire stays off until the seventh mistake turns it on.
-		GameObject.Find("InnerCore").particleEmitter.emit = false;
-		GameObject.Find("OuterCore").particleEmitter.emit = false;
-		GameObject.Find("Smoke").particleEmitter.emit = false;
-		GameObject.Find("Lightsource").light.enabled = false;
 		Spr = (Spremenljivke)GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke));
 		// Values 1 to 4 pick a category list; 5 and anything else fall back to the full list.
 		switch (Spr.Zahtevnost)
@@ -372,7 +358,6 @@ public partial class GUIIgraCarovnica : MonoBehaviour
 			{
 				Spr.PosljiScore(score);
 			}
-			Spr.PreveriAchivement(score, Spr.Zahtevnost);
 			// Counts rounds from 0 to 4, wrapping back to 0 on reaching 5.
 			StIgerOglas = ++StIgerOglas;
 			if (StIgerOglas >= 5)

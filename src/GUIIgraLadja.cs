@@ -23,16 +23,6 @@ public partial class GUIIgraLadja : MonoBehaviour
 		// back under the same key.
 		this.score = (long)PreviewLabs.PlayerPrefs.GetInt("Score");
 		this.orientacija = UnityEngine.Input.deviceOrientation;
-		// Freezes the boat at the start of its animation; each wrong guess in Napaka jumps it
-		// further along the timeline.
-		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = (float)0;
-		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)0;
-		UnityEngine.GameObject.Find("Top").animation.Play();
-		UnityEngine.GameObject.Find("Water Fountain1").particleEmitter.emit = false;
-		UnityEngine.GameObject.Find("Water Fountain2").particleEmitter.emit = false;
-		UnityEngine.GameObject.Find("Water Fountain3").particleEmitter.emit = false;
-		UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
-		UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 		this.Spr = (Spremenljivke)((Spremenljivke)UnityEngine.GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke)));
 		// Any Zahtevnost outside 1..5 falls back to the full word list. The win handler still
 		// indexes PosScore with Zahtevnost - 1, so in practice it must be 1..5.
@@ -288,7 +278,6 @@ public partial class GUIIgraLadja : MonoBehaviour
 			{
 				this.Spr.PosljiScore(this.score);
 			}
-			this.Spr.PreveriAchivement(this.score, this.Spr.Zahtevnost);
 			// StIgerOglas cycles through 0..4 and advances on both wins and losses.
 			this.StIgerOglas++;
 			if (this.StIgerOglas >= 5)

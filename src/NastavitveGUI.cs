@@ -89,9 +89,7 @@ public class NastavitveGUI : MonoBehaviour
 		NastMail = new LTRect(0.5f*(Screen.width-(Sirina+0.266667f*Visina))+Screen.width, 0.2f*Screen.height, Sirina+0.266667f*Visina, Visina);
 		NastZvok = new LTRect(0.5f*(Screen.width-(Sirina+0.266667f*Visina))+Screen.width, 0.2f*Screen.height, Sirina+0.266667f*Visina, Visina);
 	
-		// GUIStyle is a class, so this aliases StilNapis rather than copying it; the next two
-		// lines also halve and wrap the panel titles drawn with StilNapis.
-		StilNapis2=StilNapis;
+		StilNapis2=new GUIStyle(StilNapis);
 		StilNapis2.fontSize=(int)( 0.5f*StilNapis.fontSize);
 		StilNapis2.wordWrap=true;
 		KazemNast=1;
@@ -196,6 +194,7 @@ public class NastavitveGUI : MonoBehaviour
 						PreviewLabs.PlayerPrefs.SetBool("AutoPrijavi",false);
 						Spr.prijavljen=false;
 						PreviewLabs.PlayerPrefs.Flush();
+						Spr.OdjaviGPS();
 					}
 				}
 				else
