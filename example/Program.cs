@@ -14,7 +14,6 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Sceni.Dodaj(args.Length > 0 ? args[0] : new Uri(Path.Combine(AppContext.BaseDirectory, "Reklama.png")).AbsoluteUri);
 		Console.WriteLine(Pomoc);

@@ -122,9 +122,9 @@ public partial class GUIIgra : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Sets up one round: resets the gallows pieces, loads the word list chosen by Spr.Zahtevnost,
-	/// then picks the first word. PreberiSlovar must run before NajdiBesedo, which indexes Besede
-	/// and Prikazana.
+	/// Sets up the first round: loads the word list chosen by Spr.Zahtevnost, then picks the first
+	/// word, whose NovaBeseda resets the gallows pieces. PreberiSlovar must run before NajdiBesedo,
+	/// which indexes Besede and Prikazana.
 	/// </summary>
 	public virtual void Start()
 	{

@@ -122,8 +122,9 @@ public partial class GUIIgraCarovnica : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Sets up one round: hides the pyre pieces and switches off fire, smoke and light, then loads
-	/// the word list chosen by Spr.Zahtevnost. PreberiSlovar must run before NajdiBesedo.
+	/// Sets up the first round: loads the word list chosen by Spr.Zahtevnost, then NovaBeseda hides
+	/// the pyre pieces and switches off fire, smoke and light. PreberiSlovar must run before
+	/// NajdiBesedo.
 	/// </summary>
 	public virtual void Start()
 	{

@@ -53,7 +53,6 @@ namespace UnityEngine
 	public enum DeviceOrientation
 	{
 		Unknown,
-		Portrait,
 		LandscapeLeft
 	}
 
@@ -80,8 +79,6 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get { return (float)Pogon.cas; } }
-
 		public static float deltaTime { get { return Pogon.Korak; } }
 	}
 
@@ -106,11 +103,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float sekunde;
 
@@ -120,11 +113,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 	}
 
-	public class Coroutine : YieldInstruction
+	public class Coroutine
 	{
 	}
 

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -27,8 +26,6 @@ namespace UnityEngine
 		public const float Odziv = 0.6f;
 
 		public static List<Scena> Scene = new List<Scena>();
-
-		public static TextWriter Izhod = Console.Out;
 
 		public static bool Konec;
 
@@ -55,7 +52,7 @@ namespace UnityEngine
 
 		public static void Zapisi(string vrstica)
 		{
-			Izhod.WriteLine("> " + vrstica);
+			Console.WriteLine("> " + vrstica);
 		}
 
 		public static void Zacni(int scena)
@@ -275,22 +272,22 @@ namespace UnityEngine
 		/// </summary>
 		public static void IzpisiZaslon()
 		{
-			Izhod.WriteLine("== scene " + trenutna + " " + Scene[trenutna].Ime + ", t=" + cas.ToString("0.00") + " s");
+			Console.WriteLine("== scene " + trenutna + " " + Scene[trenutna].Ime + ", t=" + cas.ToString("0.00") + " s");
 			foreach (string risba in GUI.risbe)
-				Izhod.WriteLine(risba);
+				Console.WriteLine(risba);
 			foreach (GameObject go in objekti.Where(g => g.activeInHierarchy).ToArray())
 			{
 				foreach (Component c in go.komponente)
 				{
 					if (c is GUITexture t && t.enabled)
-						Izhod.WriteLine("GUITexture " + go.name + " " + Mesto(t));
+						Console.WriteLine("GUITexture " + go.name + " " + Mesto(t));
 					else if (c is GUIText b && b.enabled)
-						Izhod.WriteLine("GUIText " + go.name + " \"" + b.text + "\" " + Mesto(b));
+						Console.WriteLine("GUIText " + go.name + " \"" + b.text + "\" " + Mesto(b));
 					else if (c is TextMesh m && (go.renderer == null || go.renderer.enabled))
-						Izhod.WriteLine("TextMesh " + go.name + " \"" + m.text + "\"");
+						Console.WriteLine("TextMesh " + go.name + " \"" + m.text + "\"");
 				}
 			}
-			Izhod.WriteLine("==");
+			Console.WriteLine("==");
 		}
 	}
 }
