@@ -145,7 +145,11 @@ private PlayHaven.PlayHavenContentRequester aaa;
 				kvadarat = new Rect (0.5f * (Screen.width - 0.9f * Screen.height), 0.05f * Screen.height, 0.9f * Screen.height, 0.9f * Screen.height);
 				
 			    if(!kvadarat.Contains(fingerPos))
+				{
 					IdiNaLevel = false;
+					// Set when the tap lies on a cube, so the cube check below skips this same tap.
+					RavnoOdklenil = (gesture.Selection != null);
+				}
 			}
 		}
 		

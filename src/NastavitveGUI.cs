@@ -189,8 +189,8 @@ public class NastavitveGUI : MonoBehaviour
 				{
 					if(GUI.Button(new Rect(0.133333f*Visina+0.5f*(Sirina-4f*VelGumbLaveli),0.70f*Visina,4f*VelGumbLaveli,VelGumbLaveli), "Odjavi se",StilButton))
 					{
-						// The flag is saved before connecting, so the next start signs in
-						// automatically.
+						// The flag is saved before disconnecting, so the next start does not sign
+						// in automatically.
 						PreviewLabs.PlayerPrefs.SetBool("AutoPrijavi",false);
 						Spr.prijavljen=false;
 						PreviewLabs.PlayerPrefs.Flush();

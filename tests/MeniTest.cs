@@ -46,6 +46,9 @@ public class MeniTest
 		{
 			igra.Ukaz("wait 4");
 			Assert.Contains("Izberite tematiko", igra.Ukaz("tap 640 700 Cube1"));
+			// A tap outside the picker closes it, also where a cube lies behind it.
+			Assert.DoesNotContain("Izberite tematiko", igra.Ukaz("tap 100 600 Cube1"));
+			Assert.Contains("Izberite tematiko", igra.Ukaz("tap 640 700 Cube1"));
 			Assert.DoesNotContain("Izberite tematiko", igra.Ukaz("tap 100 600"));
 			igra.IzberiTemo("Cube1", "Slovenski vrhovi");
 			Assert.Contains("> scene 2 Vislice loaded", igra.Zaslon);
