@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -489,7 +488,7 @@ public partial class GUIIgra : MonoBehaviour
 	
 	public virtual void OnSubmitScore(bool result)
 	{
-		Debug.Log(RuntimeServices.op_Addition("GPGUI: OnSubmitScore: ", result));
+		Debug.Log("GPGUI: OnSubmitScore: " + result);
 	}
 	
 	public virtual void Main()

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -488,7 +487,7 @@ public partial class GUIIgraCarovnica : MonoBehaviour
 	
 	public virtual void OnSubmitScore(bool result)
 	{
-		Debug.Log(RuntimeServices.op_Addition("GPGUI: OnSubmitScore: ", result));
+		Debug.Log("GPGUI: OnSubmitScore: " + result);
 	}
 	
 	public virtual void Main()
