@@ -6,7 +6,7 @@ public class AnimScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Stop()
     {
-        ((UnityEngine.Component)(this)).animation.Stop();
+        this.animation.Stop();
     }
 
     public virtual void Main()

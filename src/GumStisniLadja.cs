@@ -19,7 +19,7 @@ public class GumStisniLadja : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		((UnityEngine.GUITexture)this.guiTexture).texture = this.tekstura;
+		this.guiTexture.texture = this.tekstura;
 	}
 
 	/// <summary>
@@ -28,14 +28,13 @@ public class GumStisniLadja : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnMouseUp()
 	{
-		((UnityEngine.GUITexture)this.guiTexture).texture = this.teksturaUP;
-		string StCr = null;
-		StCr = ((UnityEngine.GUIText)this.transform.GetChild(0).guiText).text;
+		this.guiTexture.texture = this.teksturaUP;
+		string StCr = this.transform.GetChild(0).guiText.text;
 		this.KodaGlavna.StisnjenaCrka(StCr);
 		// The pause lets the released texture appear before the button is disabled.
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		((UnityEngine.GUIText)this.gameObject.transform.GetChild(0).guiText).enabled = false;
-		((UnityEngine.GUITexture)this.gameObject.guiTexture).enabled = false;
+		this.gameObject.transform.GetChild(0).guiText.enabled = false;
+		this.gameObject.guiTexture.enabled = false;
 	}
 
 	public virtual void Main()

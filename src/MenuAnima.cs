@@ -129,8 +129,7 @@ private PlayHaven.PlayHavenContentRequester aaa;
 	/// </summary>
 	public virtual void OnTap(TapGesture gesture)
 	{
-		Vector2 fingerPos = new Vector2();
-		fingerPos = gesture.Position;
+		Vector2 fingerPos = gesture.Position;
 			
 		if (IdiNaLevel)
 		{

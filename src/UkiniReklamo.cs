@@ -18,11 +18,10 @@ public class UkiniReklamo : MonoBehaviour
 		GameObject.Find("MojeReklame").animation.Play();
 		
 		GameObject.Find("Napis").renderer.enabled=true;
-		MenuAnima ermah=null;
-		ermah = (MenuAnima)GameObject.Find("LeveliSlike").GetComponent(typeof(MenuAnima));
-		ermah.Odklepam=false;	
-		ermah.IdiNaLevel=true;		
+		MenuAnima meni = (MenuAnima)GameObject.Find("LeveliSlike").GetComponent(typeof(MenuAnima));
+		meni.Odklepam=false;	
+		meni.IdiNaLevel=true;		
 		
-		ermah.RavnoOdklenil=true;
+		meni.RavnoOdklenil=true;
 	}
 }
