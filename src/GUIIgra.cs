@@ -114,7 +114,7 @@ public partial class GUIIgra : MonoBehaviour
 	
 	private int ZaporednaIgra;
 	
-	private PlayHaven.PlayHavenContentRequester aaa;
+	private PlayHaven.PlayHavenContentRequester ZahtevaReklame;
 	
 	public GUIIgra()
 	{
@@ -226,7 +226,7 @@ public partial class GUIIgra : MonoBehaviour
 		StilNamig.fontSize = (int)(0.03f * Screen.height);
 		// The template "Crka" is deactivated after cloning, so Find returns null on later calls
 		// and the buttons are built only once.
-		if ((bool)GameObject.Find("Crka"))
+		if (GameObject.Find("Crka"))
 		{
 			Rect okvir = GameObject.Find("Crka").guiTexture.pixelInset;
 			okvir.width = VelikostGumba;
@@ -329,22 +329,21 @@ public partial class GUIIgra : MonoBehaviour
 	/// </summary>
 	public virtual void PreveriCrke()
 	{
-		bool izganki;
-		izganki = true;
+		bool uganil = true;
 		int i;
 		for (i = 0; i < Crke.Length; i++)
 		{
 			if (!CrkeUgan[i])
 			{
-				izganki = false;
+				uganil = false;
 			}
 		}
-		if (izganki)
+		if (uganil)
 		{
 			GameOver = true;
 			Zmagal = true;
 			// score is cast to int when saved, so values past int range are not stored as is.
-			score = ++score;
+			score++;
 			PreviewLabs.PlayerPrefs.SetInt("Score", (int)score);
 			PreviewLabs.PlayerPrefs.SetInt("Zmage", PreviewLabs.PlayerPrefs.GetInt("Zmage") + 1);
 			PreviewLabs.PlayerPrefs.SetInt("Zap", PreviewLabs.PlayerPrefs.GetInt("Zap") + 1);
@@ -361,7 +360,7 @@ public partial class GUIIgra : MonoBehaviour
 				Spr.PosljiScore(score);
 			}
 			// Counts rounds from 0 to 4, wrapping back to 0 on reaching 5.
-			StIgerOglas = ++StIgerOglas;
+			StIgerOglas++;
 			if (StIgerOglas >= 5)
 			{
 				StIgerOglas = 0;
@@ -375,7 +374,7 @@ public partial class GUIIgra : MonoBehaviour
 	/// </summary>
 	public virtual void Napaka()
 	{
-		napake = ++napake;
+		napake++;
 		switch (napake)
 		{
 			case 1:
@@ -405,7 +404,7 @@ public partial class GUIIgra : MonoBehaviour
 				GameObject.Find("Vislice").animation["ObesiToon"].time = 5.1f;
 				GameObject.Find("Vislice").animation["ObesiToon"].speed = 1f;
 				GameObject.Find("Vislice").animation.Play();
-				StIgerOglas = ++StIgerOglas;
+				StIgerOglas++;
 				if (StIgerOglas >= 5)
 				{
 					StIgerOglas = 0;
@@ -427,17 +426,13 @@ public partial class GUIIgra : MonoBehaviour
 	{
 		string[] Zacasna1 = null;
 		string[] Zacasna2 = null;
-		char ch1;
-		ch1 = ';';
-		char ch2;
-		ch2 = ':';
-		Zacasna1 = Slovar.text.Split(ch1);
+		Zacasna1 = Slovar.text.Split(';');
 		Besede = new string[Zacasna1.Length];
 		BesedePomoc = new string[Zacasna1.Length];
 		Prikazana = new int[Zacasna1.Length];
 		for (int a = 0; a < Zacasna1.Length; a++)
 		{
-			Zacasna2 = Zacasna1[a].Split(ch2);
+			Zacasna2 = Zacasna1[a].Split(':');
 			Besede[a] = Zacasna2[0];
 			BesedePomoc[a] = Zacasna2[1];
 			if (Spr.Zahtevnost == 5)
@@ -453,8 +448,6 @@ public partial class GUIIgra : MonoBehaviour
 	
 	public virtual void ReadFile(string FilePath)
 	{
-		string contents = null;
-		contents = string.Empty;
 	}
 	
 	public virtual string NajdiBesedo()
@@ -473,9 +466,7 @@ public partial class GUIIgra : MonoBehaviour
 	
 	public virtual bool PreverilVse()
 	{
-		bool tr;
-		tr = false;
-		return tr;
+		return false;
 	}
 	
 	/// <summary>

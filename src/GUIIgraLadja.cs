@@ -563,5 +563,5 @@ public partial class GUIIgraLadja : MonoBehaviour
 
 	private int ZaporednaIgra;
 
-	private PlayHaven.PlayHavenContentRequester aaa;
+	private PlayHaven.PlayHavenContentRequester ZahtevaReklame;
 }

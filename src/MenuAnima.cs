@@ -40,7 +40,7 @@ public class MenuAnima : MonoBehaviour {
 
 
 
-private PlayHaven.PlayHavenContentRequester aaa;
+private PlayHaven.PlayHavenContentRequester ZahtevaReklame;
 
 	
 	
@@ -231,8 +231,8 @@ private PlayHaven.PlayHavenContentRequester aaa;
 		// Any exception is swallowed here, for example when the requester object is not in the
 		// scene, so the menu keeps running.
 		try{
-			aaa = (PlayHaven.PlayHavenContentRequester)GameObject.Find("PlayHavenContentRequester").GetComponent(typeof(PlayHaven.PlayHavenContentRequester));
-			aaa.PreFetch();
+			ZahtevaReklame = (PlayHaven.PlayHavenContentRequester)GameObject.Find("PlayHavenContentRequester").GetComponent(typeof(PlayHaven.PlayHavenContentRequester));
+			ZahtevaReklame.PreFetch();
 		}catch(System.Exception) { }
 	}
 	
@@ -254,8 +254,8 @@ private PlayHaven.PlayHavenContentRequester aaa;
 		if (GUI.Button (new Rect (ScoreRect.x, ScoreRect.y + 2.1f * ScoreRect.height, ScoreRect.width, ScoreRect.height), GumbReklame, Stil))
  		{
 			try{
-				aaa = (PlayHaven.PlayHavenContentRequester)GameObject.Find("PlayHavenContentRequester").GetComponent(typeof(PlayHaven.PlayHavenContentRequester));
-				aaa.Request();
+				ZahtevaReklame = (PlayHaven.PlayHavenContentRequester)GameObject.Find("PlayHavenContentRequester").GetComponent(typeof(PlayHaven.PlayHavenContentRequester));
+				ZahtevaReklame.Request();
 			
 				StartCoroutine(DobiReklamo());
 			}catch(System.Exception) { }
