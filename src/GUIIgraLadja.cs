@@ -21,9 +21,9 @@ public partial class GUIIgraLadja : MonoBehaviour
 		this.ZaporednaIgra = 0;
 		// The score carries over between sessions; the win handler increments it and writes it
 		// back under the same key.
-		this.score = (long)PreviewLabs.PlayerPrefs.GetInt("Score");
+		this.score = PreviewLabs.PlayerPrefs.GetInt("Score");
 		this.orientacija = UnityEngine.Input.deviceOrientation;
-		this.Spr = (Spremenljivke)((Spremenljivke)UnityEngine.GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke)));
+		this.Spr = (Spremenljivke)UnityEngine.GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke));
 		// Any Zahtevnost outside 1..5 falls back to the full word list. The win handler still
 		// indexes PosScore with Zahtevnost - 1, so in practice it must be 1..5.
 		if (this.Spr.Zahtevnost == 1)
@@ -55,11 +55,11 @@ public partial class GUIIgraLadja : MonoBehaviour
 		this.NovaBeseda(this.NajdiBesedo());
 		if (this.Spr.Zvok)
 		{
-			((UnityEngine.AudioSource)this.audio).Play();
+			this.audio.Play();
 		}
 		else
 		{
-			((UnityEngine.AudioSource)this.audio).Stop();
+			this.audio.Stop();
 		}
 	}
 
@@ -70,37 +70,37 @@ public partial class GUIIgraLadja : MonoBehaviour
 	public virtual void DolociPostavi()
 	{
 		this.LandscapeOrient = UnityEngine.Screen.width > UnityEngine.Screen.height;
-		int num = default(int);
-		int num2 = default(int);
-		this.VelikostGumba = 0.8f * (float)UnityEngine.Screen.width / (float)9;
-		this.ScoreRect.y = 0.05f * (float)UnityEngine.Screen.height;
+		int a;
+		int b;
+		this.VelikostGumba = 0.8f * UnityEngine.Screen.width / 9;
+		this.ScoreRect.y = 0.05f * UnityEngine.Screen.height;
 		this.ScoreRect.width = 2.07075f * this.VelikostGumba;
 		this.ScoreRect.height = 0.75f * this.VelikostGumba;
-		this.ScoreRect.x = 0.95f * (float)UnityEngine.Screen.width - this.ScoreRect.width;
-		this.Ban.height = 0.2f * (float)UnityEngine.Screen.height;
-		this.Ban.width = (float)UnityEngine.Screen.height;
-		this.Ban.x = 0.5f * ((float)UnityEngine.Screen.width - this.Ban.width);
-		this.Ban.y = 0.8f * (float)UnityEngine.Screen.height;
-		this.KonecIgre.height = 0.4f * (float)UnityEngine.Screen.height;
+		this.ScoreRect.x = 0.95f * UnityEngine.Screen.width - this.ScoreRect.width;
+		this.Ban.height = 0.2f * UnityEngine.Screen.height;
+		this.Ban.width = UnityEngine.Screen.height;
+		this.Ban.x = 0.5f * (UnityEngine.Screen.width - this.Ban.width);
+		this.Ban.y = 0.8f * UnityEngine.Screen.height;
+		this.KonecIgre.height = 0.4f * UnityEngine.Screen.height;
 		this.KonecIgre.width = 3f * this.KonecIgre.height;
-		this.KonecIgre.x = 0.5f * ((float)UnityEngine.Screen.width - this.KonecIgre.width);
-		this.KonecIgre.y = 0.5f * (float)UnityEngine.Screen.height;
+		this.KonecIgre.x = 0.5f * (UnityEngine.Screen.width - this.KonecIgre.width);
+		this.KonecIgre.y = 0.5f * UnityEngine.Screen.height;
 		// The word tiles share 45% of the screen width. For example, 900 px and 9 letters gives 45
 		// px per tile. The longer of the two lines decides when the word is split.
 		if (this.DveVrstici)
 		{
 			if (this.besedaZgoraj.Length > this.besedaSpodaj.Length)
 			{
-				this.VelikostIskanje = 0.45f * (float)UnityEngine.Screen.width / (float)this.besedaZgoraj.Length;
+				this.VelikostIskanje = 0.45f * UnityEngine.Screen.width / this.besedaZgoraj.Length;
 			}
 			else
 			{
-				this.VelikostIskanje = 0.45f * (float)UnityEngine.Screen.width / (float)this.besedaSpodaj.Length;
+				this.VelikostIskanje = 0.45f * UnityEngine.Screen.width / this.besedaSpodaj.Length;
 			}
 		}
 		else
 		{
-			this.VelikostIskanje = 0.45f * (float)UnityEngine.Screen.width / (float)this.besedaIsci.Length;
+			this.VelikostIskanje = 0.45f * UnityEngine.Screen.width / this.besedaIsci.Length;
 		}
 		// Tiles never grow past the button size. The font is scaled only when tiles are smaller.
 		// For example, 64 * 45 / 80 gives 36.
@@ -113,72 +113,68 @@ public partial class GUIIgraLadja : MonoBehaviour
 			this.Stil.fontSize = (int)(64f * this.VelikostIskanje / this.VelikostGumba);
 			this.StilRdec.fontSize = (int)(64f * this.VelikostIskanje / this.VelikostGumba);
 		}
-		this.StilGumb.fontSize = (int)(0.048f * (float)UnityEngine.Screen.height);
-		this.StilNamig.fontSize = (int)(0.03f * (float)UnityEngine.Screen.height);
+		this.StilGumb.fontSize = (int)(0.048f * UnityEngine.Screen.height);
+		this.StilNamig.fontSize = (int)(0.03f * UnityEngine.Screen.height);
 		if (UnityEngine.GameObject.Find("Crka"))
 		{
-			float width = this.VelikostGumba;
-			UnityEngine.Rect rect = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
-			rect.width = width;
-			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = rect;
-			float height = this.VelikostGumba;
-			UnityEngine.Rect rect2 = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
-			rect2.height = height;
-			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = rect2;
-			float x = -0.5f * this.VelikostGumba;
-			UnityEngine.Rect rect3 = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
-			rect3.x = x;
-			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = rect3;
-			float y = -0.5f * this.VelikostGumba;
-			UnityEngine.Rect rect4 = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
-			rect4.y = y;
-			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = rect4;
-			((UnityEngine.GUIText)UnityEngine.GameObject.Find("CrkaAB").guiText).fontSize = (int)(this.VelikostGumba / 2f);
+			UnityEngine.Rect okvir = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
+			okvir.width = this.VelikostGumba;
+			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = okvir;
+			okvir = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
+			okvir.height = this.VelikostGumba;
+			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = okvir;
+			okvir = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
+			okvir.x = -0.5f * this.VelikostGumba;
+			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = okvir;
+			okvir = UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset;
+			okvir.y = -0.5f * this.VelikostGumba;
+			UnityEngine.GameObject.Find("Crka").guiTexture.pixelInset = okvir;
+			UnityEngine.GameObject.Find("CrkaAB").guiText.fontSize = (int)(this.VelikostGumba / 2f);
 			// Scales from Stil1's current font size, so every run of this block shrinks it again.
-			this.Stil1.fontSize = (int)(0.55f * (this.VelikostGumba * (float)this.Stil1.fontSize / 64f));
+			this.Stil1.fontSize = (int)(0.55f * (this.VelikostGumba * this.Stil1.fontSize / 64f));
 			// Lays out a 9 + 9 + 7 grid, 25 buttons in all. Button (row, column) lands at index
 			// (row - 1) * 9 + column, which matches the order of Crk.
-			num = 1;
-			while (num < 4)
+			a = 1;
+			while (a < 4)
 			{
-				num2 = 0;
-				while (num2 < 9)
+				b = 0;
+				while (b < 9)
 				{
-					if (num < 3 || num2 < 7)
+					if (a < 3 || b < 7)
 					{
-						this.CrkeVse[((num - 1) * 9) + num2] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.GameObject.Find("Crka"));
-						UnityEngine.Vector3 position = this.CrkeVse[((num - 1) * 9) + num2].transform.position;
-						position.y = 0.4f - (0.15f * (float)(num - 1));
-						this.CrkeVse[((num - 1) * 9) + num2].transform.position = position;
+						this.CrkeVse[((a - 1) * 9) + b] = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.GameObject.Find("Crka"));
+						UnityEngine.Vector3 position = this.CrkeVse[((a - 1) * 9) + b].transform.position;
+						position.y = 0.4f - (0.15f * (a - 1));
+						this.CrkeVse[((a - 1) * 9) + b].transform.position = position;
 						// The third row has only seven buttons, so it starts one step further
 						// right (x 0.2 to 0.8) to sit centred under the nine-wide rows (x 0.1 to
 						// 0.9).
-						if (num == 3)
+						if (a == 3)
 						{
-							position = this.CrkeVse[((num - 1) * 9) + num2].transform.position;
-							position.x = 0.1f * (float)(num2 + 2);
-							this.CrkeVse[((num - 1) * 9) + num2].transform.position = position;
+							position = this.CrkeVse[((a - 1) * 9) + b].transform.position;
+							position.x = 0.1f * (b + 2);
+							this.CrkeVse[((a - 1) * 9) + b].transform.position = position;
 						}
 						else
 						{
-							position = this.CrkeVse[((num - 1) * 9) + num2].transform.position;
-							position.x = 0.1f * (float)(num2 + 1);
-							this.CrkeVse[((num - 1) * 9) + num2].transform.position = position;
+							position = this.CrkeVse[((a - 1) * 9) + b].transform.position;
+							position.x = 0.1f * (b + 1);
+							this.CrkeVse[((a - 1) * 9) + b].transform.position = position;
 						}
 					}
-					num2++;
+					b++;
 				}
-				num++;
+				a++;
 			}
 			// The template is hidden after cloning, so later runs skip this block and reuse the
 			// clones already in CrkeVse.
 			UnityEngine.GameObject.Find("Crka").SetActive(false);
 		}
-		num = 0;
-		while (num < 25)
+		a = 0;
+		while (a < 25)
 		{
-			((UnityEngine.GUIText)this.CrkeVse[num].transform.GetChild(0).guiText).text = this.Crk[num];
-			num++;
+			this.CrkeVse[a].transform.GetChild(0).guiText.text = this.Crk[a];
+			a++;
 		}
 	}
 
@@ -187,19 +183,16 @@ public partial class GUIIgraLadja : MonoBehaviour
 	/// </summary>
 	public virtual bool NiAbeceda(char s)
 	{
-		int num = 0;
-		string[] crk = this.Crk;
-		int length = crk.Length;
+		int i = 0;
 		while (true)
 		{
-			if (num < length)
+			if (i < this.Crk.Length)
 			{
-				string b = crk[num];
-				if ((int)b[0] == s)
+				if (this.Crk[i][0] == s)
 				{
 					break;
 				}
-				num++;
+				i++;
 				continue;
 			}
 			return true;
@@ -216,19 +209,19 @@ public partial class GUIIgraLadja : MonoBehaviour
 		if (!this.GameOver)
 		{
 			this.NaselCrko = this.besedaIsci.Contains(CrkaSt);
-			int num = default(int);
+			int i;
 			if (this.NaselCrko)
 			{
 				// Marks every position holding the letter, so a repeated letter is revealed by one
 				// press.
-				num = 0;
-				while (num < this.Crke.Length)
+				i = 0;
+				while (i < this.Crke.Length)
 				{
-					if ((short)this.Crke[num] == CrkaSt[0])
+					if (this.Crke[i] == CrkaSt[0])
 					{
-						this.CrkeUgan[num] = true;
+						this.CrkeUgan[i] = true;
 					}
-					num++;
+					i++;
 				}
 				this.PreveriCrke();
 			}
@@ -245,19 +238,17 @@ public partial class GUIIgraLadja : MonoBehaviour
 	/// </summary>
 	public virtual void PreveriCrke()
 	{
-		bool flag = default(bool);
-		flag = true;
-		int num = default(int);
-		num = 0;
-		while (num < this.Crke.Length)
+		bool uganil = true;
+		int i = 0;
+		while (i < this.Crke.Length)
 		{
-			if (!this.CrkeUgan[num])
+			if (!this.CrkeUgan[i])
 			{
-				flag = false;
+				uganil = false;
 			}
-			num++;
+			i++;
 		}
-		if (flag)
+		if (uganil)
 		{
 			this.GameOver = true;
 			this.Zmagal = true;
@@ -294,8 +285,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 	public virtual void Napaka()
 	{
 		this.napake++;
-		int num = this.napake;
-		switch (num)
+		switch (this.napake)
 		{
 		case 1:
 			UnityEngine.GameObject.Find("Water Fountain1").particleEmitter.emit = false;
@@ -304,7 +294,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 0.09f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 2:
@@ -314,7 +304,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 1.68f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 3:
@@ -324,7 +314,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 4f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 4:
@@ -334,7 +324,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 5.5f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 5:
@@ -344,7 +334,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 6.5f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 6:
@@ -354,7 +344,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 7.25f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			break;
 		case 7:
@@ -364,7 +354,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 			UnityEngine.GameObject.Find("Water Fountain4").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Water Fountain5").particleEmitter.emit = false;
 			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 8f;
-			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)1;
+			UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 1f;
 			UnityEngine.GameObject.Find("Top").animation.Play();
 			// The loss path advances the same 0..4 counter as a win.
 			this.StIgerOglas++;
@@ -389,15 +379,13 @@ public partial class GUIIgraLadja : MonoBehaviour
 	{
 		string[] vnosi = null;
 		string[] deli = null;
-		char c = ";"[0];
-		char c2 = ":"[0];
-		vnosi = this.Slovar.text.Split(c);
+		vnosi = this.Slovar.text.Split(';');
 		this.Besede = new string[vnosi.Length];
 		this.BesedePomoc = new string[vnosi.Length];
 		this.Prikazana = new int[vnosi.Length];
 		for (int i = 0; i < vnosi.Length; i++)
 		{
-			deli = vnosi[i].Split(c2);
+			deli = vnosi[i].Split(':');
 			this.Besede[i] = deli[0];
 			this.BesedePomoc[i] = deli[1];
 			if (this.Spr.Zahtevnost == 5)
@@ -412,8 +400,6 @@ public partial class GUIIgraLadja : MonoBehaviour
 
 	public virtual void ReadFile(string FilePath)
 	{
-		string txtRead = null;
-		txtRead = string.Empty;
 	}
 
 	/// <summary>
@@ -422,10 +408,10 @@ public partial class GUIIgraLadja : MonoBehaviour
 	/// </summary>
 	public virtual string NajdiBesedo()
 	{
-		this.IzbranaBeseda = UnityEngine.Random.Range(default(int), this.Besede.Length);
+		this.IzbranaBeseda = UnityEngine.Random.Range(0, this.Besede.Length);
 		while (this.ZaporednaIgra - this.Prikazana[this.IzbranaBeseda] < 20)
 		{
-			this.IzbranaBeseda = UnityEngine.Random.Range(default(int), this.Besede.Length);
+			this.IzbranaBeseda = UnityEngine.Random.Range(0, this.Besede.Length);
 		}
 		this.besedaIsciPomoc = this.BesedePomoc[this.IzbranaBeseda];
 		this.Prikazana[this.IzbranaBeseda] = this.ZaporednaIgra;
@@ -434,9 +420,7 @@ public partial class GUIIgraLadja : MonoBehaviour
 
 	public virtual bool PreverilVse()
 	{
-		bool jeZmagal = default(bool);
-		jeZmagal = false;
-		return jeZmagal;
+		return false;
 	}
 
 	public virtual void OnApplicationQuit()

@@ -41,8 +41,8 @@ public partial class GUIIgraLadja : MonoBehaviour
 		}
 		// Freezes the boat at the start of its animation; each wrong guess in Napaka jumps it
 		// further along the timeline.
-		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = (float)0;
-		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = (float)0;
+		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].time = 0f;
+		UnityEngine.GameObject.Find("Top").animation["BoatAnim"].speed = 0f;
 		UnityEngine.GameObject.Find("Top").animation.Play();
 		UnityEngine.GameObject.Find("Water Fountain1").particleEmitter.emit = false;
 		UnityEngine.GameObject.Find("Water Fountain2").particleEmitter.emit = false;
