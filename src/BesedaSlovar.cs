@@ -6,11 +6,11 @@ public class BesedaSlovar
     public string Razlaga;
 
     /// <summary>
-    /// a is the word, b its explanation; neither is checked.
+    /// beseda is the word, razlaga its explanation; neither is checked.
     /// </summary>
-    public BesedaSlovar(string a, string b)
+    public BesedaSlovar(string beseda, string razlaga)
     {
-        this.Beseda = a;
-        this.Razlaga = b;
+        this.Beseda = beseda;
+        this.Razlaga = razlaga;
     }
 }

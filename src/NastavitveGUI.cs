@@ -93,7 +93,6 @@ public class NastavitveGUI : MonoBehaviour
 		StilNapis2.fontSize=(int)( 0.5f*StilNapis.fontSize);
 		StilNapis2.wordWrap=true;
 		KazemNast=1;
-		KazemNast=1;
 		// Expects a persistent object named "Spremenljivke" to exist already; Find returns null
 		// otherwise and the panels that read Spr will throw.
 		Spr=(Spremenljivke)GameObject.Find("Spremenljivke").GetComponent(typeof(Spremenljivke));
@@ -233,10 +232,9 @@ public class NastavitveGUI : MonoBehaviour
 				{
 					// Body is already percent-encoded for the mailto URL: %0A is a line break and
 					// %20 a space.
-					string HTz2=null;
-  					HTz2="Zdravo!%0ASuper%20slovenska%20igra%20Vislice%20na%20naslovu%20http://igra.example!";
-						HTz2=HTz2+"%0AJaz%20imam%20"+PreviewLabs.PlayerPrefs.GetInt("Score").ToString()+"%20zlatnikov.%20Kaj%20pa%20ti?";
-					Application.OpenURL("mailto:?subject=Super%20slovenska%20igra&body="+HTz2);
+  					string telo="Zdravo!%0ASuper%20slovenska%20igra%20Vislice%20na%20naslovu%20http://igra.example!";
+						telo=telo+"%0AJaz%20imam%20"+PreviewLabs.PlayerPrefs.GetInt("Score").ToString()+"%20zlatnikov.%20Kaj%20pa%20ti?";
+					Application.OpenURL("mailto:?subject=Super%20slovenska%20igra&body="+telo);
 				}
 			GUI.EndGroup();
 		}
